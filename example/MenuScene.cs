@@ -1,4 +1,4 @@
-// The start: does Unity's part, building the menu scene and running a frame for each input line.
+// Does Unity's part: builds the menu scene and runs a frame for each input line.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
