@@ -39,9 +39,9 @@ public class MenuScene {
 		menuScript.loadingText = text = Add (true).AddComponent<Text> ();
 
 		lockUnlockLevels locks = Add (true).AddComponent<lockUnlockLevels> ();
-		locks.levelsLocks = new GameObject[6];
+		locks.levelsLocks = new GameObject[unlocks.Length];
 		locks.levelUnlocks = unlocks;
-		for (int i = 0; i < 6; i++) {
+		for (int i = 0; i < unlocks.Length; i++) {
 			locks.levelsLocks [i] = Add (i > 0);
 			unlocks [i] = Add (i == 0);
 		}
@@ -91,7 +91,7 @@ public class MenuScene {
 	public override string ToString () {
 		return $"menu={menu.activeSelf} levels={levels.activeSelf} quit={quit.activeSelf} loading={loading.activeSelf}"
 			+ $" soundOn={soundOn.activeSelf} soundOff={soundOff.activeSelf} sound={staticGameValues.sound}"
-			+ $" audio={camera.GetComponent<AudioSource> ().enabled} unlocked={string.Join (",", Enumerable.Range (0, 6).Where (i => unlocks [i].activeSelf))}"
+			+ $" audio={camera.GetComponent<AudioSource> ().enabled} unlocked={string.Join (",", Enumerable.Range (0, unlocks.Length).Where (i => unlocks [i].activeSelf))}"
 			+ $" selected={ScrollRectSnap.selectedLevel} slider={slider.value} text={text.text} scene={Application.levelAsked}"
 			+ $" anim={soundOn.GetComponent<Animator> ().enabled} alpha={soundOn.GetComponent<Image> ().color.a}";
 	}
